@@ -105,6 +105,169 @@ namespace renraVo
             return this.HostApplication as Microsoft.Office.Interop.PowerPoint._Application;
         }
 
+        private bool SaveToEvtaLorDirect()
+        {
+            if (OutlookApp() != null)
+            {
+                doArchiveMail(false);
+                return true;
+            }
+
+            if (saveIsRunning) return false;
+            saveIsRunning = true;
+
+            try
+            {
+                string fileName;
+                if (WordApp() != null) fileName = WordApp().ActiveDocument.FullName;
+                else if (ExcelApp() != null) fileName = ExcelApp().ActiveWorkbook.FullName;
+                else fileName = PowerPointApp().ActivePresentation.FullName;
+
+                string tmpFileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N") + System.IO.Path.GetExtension(fileName));
+                tmpFileList.Add(tmpFileName);
+
+                if (WordApp() != null)
+                {
+                    // Word can't save a copy: the document is saved, then its file copied
+                    WordApp().ActiveDocument.Save();
+                    System.IO.File.Copy(fileName, tmpFileName);
+                }
+                else if (ExcelApp() != null) ExcelApp().ActiveWorkbook.SaveCopyAs(tmpFileName);
+                else PowerPointApp().ActivePresentation.SaveCopyAs(tmpFileName);
+
+                string profileId;
+                string docId = archiveWithPrintComWorker("-file " + escapeArgument(tmpFileName) + " -name " + escapeArgument(getUtf8String(System.IO.Path.GetFileName(fileName)))
+                    + " -docid " + escapeArgument(getDocId()), out profileId);
+
+                if (docId == "-1")
+                {
+                    setUnsaved();
+                    return false;
+                }
+
+                setDocId(docId);
+                setSaved();
+                return true;
+            }
+            finally
+            {
+                saveIsRunning = false;
+            }
+        }
+
+        private bool SaveToEvtaLorPrinter()
+        {
+            string printerName = "evtaLor" + " Printer";
+
+            if (!checkPrinter(printerName))
+            {
+                System.Windows.Forms.MessageBox.Show("Der " + "evtaLor" + " Drucker konnte nicht gefunden werden, das Dokument wurde nicht archiviert!", "Fehler");
+                return false;
+            }
+
+            if (saveIsRunning) return false;
+            saveIsRunning = true;
+
+            string defaultPrinter = new System.Drawing.Printing.PrinterSettings().PrinterName;
+
+            try
+            {
+                setDefaultPrinter(printerName);
+                Module.StartGetJobId(printerName);
+
+                if (WordApp() != null) WordApp().ActiveDocument.PrintOut();
+                else if (ExcelApp() != null) ExcelApp().ActiveWorkbook.PrintOut();
+                else PowerPointApp().ActivePresentation.PrintOut();
+
+                string profileId;
+                string docId = waitForDocId((uint)Module.GetJobId(), out profileId);
+                if (docId == "-1") return false;
+
+                setDocId(docId);
+                setSaved();
+                return true;
+            }
+            finally
+            {
+                Module.EndGetJobId();
+                setDefaultPrinter(defaultPrinter);
+                saveIsRunning = false;
+            }
+        }
+
+        private void doArchiveMail(Microsoft.Office.Interop.Outlook._MailItem item, bool sendMail, bool doMass)
+        {
+            if (sendMail && !checkMailItem(item)) return;
+
+            if (doArchiveItem(item, doMass) && sendMail) item.Send();
+        }
+
+        private void doArchiveMail(Microsoft.Office.Interop.Outlook._MeetingItem item, bool sendMail, bool doMass)
+        {
+            doArchiveItem(item, doMass);
+        }
+
+        private void doArchiveMail(Microsoft.Office.Interop.Outlook._ReportItem item, bool sendMail, bool doMass)
+        {
+            doArchiveItem(item, doMass);
+        }
+
+        private bool doArchiveItem(object item, bool doMass)
+        {
+            string subject = OLLateBoundPropertyGetHelper(item, "Subject") as string;
+            string tmpFileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N") + ".msg");
+
+            item.GetType().InvokeMember(
+            "SaveAs",
+            System.Reflection.BindingFlags.Public |
+            System.Reflection.BindingFlags.InvokeMethod |
+            System.Reflection.BindingFlags.Instance,
+            null,
+            item,
+            new object[] { tmpFileName, Microsoft.Office.Interop.Outlook.OlSaveAsType.olMSG });
+
+            bool archived = doArchiveAttachment(tmpFileName, subject + ".msg", doMass);
+            System.IO.File.Delete(tmpFileName);
+
+            if (!archived)
+            {
+                System.Windows.Forms.MessageBox.Show("Die E-Mail: " + subject + " wurde nicht archiviert!", "Info", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+            }
+
+            return archived;
+        }
+
+        private bool doArchiveAttachment(string tmpFileName, string fileName, bool doMass)
+        {
+            string arguments = "-file " + escapeArgument(tmpFileName) + " -name " + escapeArgument(getUtf8String(fileName));
+            if (currentProfile != null) arguments += " -profile " + escapeArgument(currentProfile);
+
+            string profileId;
+            string docId = archiveWithPrintComWorker(arguments, out profileId);
+            if (docId == "-1") return false;
+
+            currentProfile = profileId;
+            if (doMass) docIdList.Add(docId);
+            return true;
+        }
+
+        private string archiveWithPrintComWorker(string arguments, out string profileId)
+        {
+            string jobId = System.Guid.NewGuid().ToString("N");
+            string comPath = getPrinterPath();
+
+            System.Diagnostics.Process printCom = new System.Diagnostics.Process();
+            printCom.StartInfo.FileName = comPath + "\\printcomworker.exe";
+            printCom.StartInfo.UseShellExecute = false;
+            printCom.StartInfo.WorkingDirectory = comPath;
+            printCom.StartInfo.Arguments = arguments + " -jobid " + jobId;
+            printCom.Start();
+
+            string docId = waitForDocIdDirect(jobId, printCom, out profileId);
+            printCom.Close();
+            return docId;
+        }
+
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose(bool A_0)
         {

@@ -86,6 +86,28 @@ namespace renraVo.Tests
         }
 
         [Fact]
+        public void AWorkerThatAnswersNothing_LeavesTheDocumentUnsaved_AndTheMailUnsent()
+        {
+            // a program that exits without answering, in place of the worker
+            File.Copy(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "renraVo.Example.exe"), Path.Combine(Folder, "worker", "printcomworker.exe"), true);
+            OfficeHost word = new OfficeHost("word");
+            word.Open(NewFile("Brief.docx"));
+            word.Run("edit");
+            word.Run("ribbon:Archivieren");
+            Assert.Null(word.DocId);
+            Assert.False(word.Saved);
+
+            OfficeHost outlook = new OfficeHost("outlook");
+            outlook.Open("newmail:Angebot::anna@example.org");
+            using (Dialogs dialogs = new Dialogs(Dialogs.Ok))
+            {
+                outlook.Run("ribbon:Senden und archivieren");
+                Assert.Equal("Info: Die E-Mail: Angebot wurde nicht archiviert!", dialogs.Shown.Single());
+            }
+            Assert.False(((Microsoft.Office.Interop.Outlook._MailItem)outlook.Items[0]).Sent);
+        }
+
+        [Fact]
         public void ArchivingAnEmbeddedExcelWorkbook_IsRefused()
         {
             OfficeHost host = new OfficeHost("excel");

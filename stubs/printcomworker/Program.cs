@@ -73,7 +73,8 @@ namespace printcomworker
 
             string document = Path.Combine(Archive, id.ToString());
             int version = Directory.Exists(document) ? Directory.GetDirectories(document).Length + 1 : 1;
-            string fileName = Path.GetFileName(name.Replace('\\', '/'));
+            string fileName = name;
+            foreach (char c in Path.GetInvalidFileNameChars().Concat(new[] { '\\', '/', ':' })) fileName = fileName.Replace(c, '_');
             if (fileName.Trim('.').Length == 0) fileName = "Datei";
             Directory.CreateDirectory(Path.Combine(document, version.ToString()));
             File.WriteAllBytes(Path.Combine(document, version.ToString(), fileName), content);

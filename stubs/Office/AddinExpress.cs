@@ -22,9 +22,9 @@ namespace AddinExpress.MSO
         msrOutlookExplorer = 0x1000000
     }
 
-    public enum ADXRibbonXControlSize { Regular, Large }
+    public enum ADXRibbonXControlSize { Large }
 
-    public enum ADXMsoButtonStyle { msoButtonAutomatic, msoButtonIconAndCaption }
+    public enum ADXMsoButtonStyle { msoButtonIconAndCaption }
 
     [Flags]
     public enum ADXOlInspectorItemTypes { }

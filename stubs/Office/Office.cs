@@ -8,8 +8,8 @@ using System.Collections.Generic;
 namespace Microsoft.Office.Core
 {
     public enum MsoTriState { msoTrue = -1, msoFalse = 0 }
-    public enum MsoDocProperties { msoPropertyTypeNumber = 1, msoPropertyTypeBoolean = 2, msoPropertyTypeDate = 3, msoPropertyTypeString = 4 }
-    public enum MsoAppLanguageID { msoLanguageIDInstall = 1, msoLanguageIDUI = 2 }
+    public enum MsoDocProperties { msoPropertyTypeString = 4 }
+    public enum MsoAppLanguageID { msoLanguageIDUI = 2 }
     public enum MsoControlType { msoControlButton = 1 }
 
     public class DocumentProperty
@@ -188,7 +188,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 
 namespace Microsoft.Office.Interop.Outlook
 {
-    public enum OlSaveAsType { olTXT = 0, olRTF = 1, olTemplate = 2, olMSG = 3 }
+    public enum OlSaveAsType { olMSG = 3 }
 
     public class Attachment
     {

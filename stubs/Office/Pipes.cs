@@ -9,11 +9,11 @@ using System;
 namespace System.IO.Pipes
 {
     public enum PipeDirection { In = 1, Out = 2, InOut = 3 }
-    public enum PipeTransmissionMode { Byte = 0, Message = 1 }
+    public enum PipeTransmissionMode { Message = 1 }
     [Flags]
-    public enum PipeOptions { None = 0, WriteThrough = unchecked((int)0x80000000), Asynchronous = 0x40000000 }
+    public enum PipeOptions { None = 0, Asynchronous = 0x40000000 }
     [Flags]
-    public enum PipeAccessRights { ReadData = 1, WriteData = 2, FullControl = 0x1F019F }
+    public enum PipeAccessRights { FullControl = 0x1F019F }
 
     public class PipeAccessRule
     {

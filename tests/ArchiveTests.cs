@@ -26,6 +26,33 @@ namespace renraVo.Tests
         }
 
         [Fact]
+        public void ArchivingANewDocument_GoesDirect_WordsFirstSaveGivingItsFile()
+        {
+            string currentFolder = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(Folder);
+            try
+            {
+                OfficeHost word = new OfficeHost("word");
+                word.Open("new");
+                word.Run("ribbon:Archivieren");
+                word.Run("edit");
+                word.Run("save");
+                Assert.Equal("1", word.DocId);
+                Assert.Equal(Path.Combine(Folder, "Neu"), word.Document.FullName);
+
+                OfficeHost excel = new OfficeHost("excel");
+                excel.Open("new");
+                excel.Run("ribbon:Archivieren");
+                Assert.Equal("2", excel.DocId);
+                Assert.Equal(new[] { "1/1/Neu", "1/2/Neu", "2/1/Neu" }, Archived());
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(currentFolder);
+            }
+        }
+
+        [Fact]
         public void Saving_AnArchivedDocument_GoesToTheArchive()
         {
             OfficeHost host = new OfficeHost("word");

@@ -118,6 +118,9 @@ namespace renraVo
 
             try
             {
+                // Word can't save a copy: the document is saved (a new one gets its file name), then its file copied
+                if (WordApp() != null) WordApp().ActiveDocument.Save();
+
                 string fileName;
                 if (WordApp() != null) fileName = WordApp().ActiveDocument.FullName;
                 else if (ExcelApp() != null) fileName = ExcelApp().ActiveWorkbook.FullName;
@@ -126,12 +129,7 @@ namespace renraVo
                 string tmpFileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid().ToString("N") + System.IO.Path.GetExtension(fileName));
                 tmpFileList.Add(tmpFileName);
 
-                if (WordApp() != null)
-                {
-                    // Word can't save a copy: the document is saved, then its file copied
-                    WordApp().ActiveDocument.Save();
-                    System.IO.File.Copy(fileName, tmpFileName);
-                }
+                if (WordApp() != null) System.IO.File.Copy(fileName, tmpFileName);
                 else if (ExcelApp() != null) ExcelApp().ActiveWorkbook.SaveCopyAs(tmpFileName);
                 else PowerPointApp().ActivePresentation.SaveCopyAs(tmpFileName);
 

@@ -91,9 +91,11 @@ namespace Microsoft.Office.Core
         public string Path { get { return System.IO.Path.GetDirectoryName(FullName); } }
         public object CustomDocumentProperties { get; } = new DocumentProperties();
 
+        // A document without a file (a new one) has no folder; its copy is empty, as it holds nothing here.
         public void SaveCopyAs(string Filename)
         {
-            System.IO.File.Copy(FullName, Filename, true);
+            if (Path.Length == 0) System.IO.File.WriteAllBytes(Filename, new byte[0]);
+            else System.IO.File.Copy(FullName, Filename, true);
         }
 
         // No printer here: the printer route is not run.
@@ -112,8 +114,15 @@ namespace Microsoft.Office.Interop.Word
         public bool Saved { get; set; } = true;
         public object Container { get; set; }
 
+        // The first save of a new document stores it under its name in the current folder,
+        // taken as the user's answer to where it should go.
         public void Save()
         {
+            if (Path.Length == 0)
+            {
+                FullName = System.IO.Path.GetFullPath(FullName);
+                System.IO.File.WriteAllBytes(FullName, new byte[0]);
+            }
             Saved = true;
         }
     }

@@ -177,11 +177,6 @@ namespace Microsoft.Office.Interop.PowerPoint
     {
         public Presentation(string fullName) : base(fullName) { }
         public Microsoft.Office.Core.MsoTriState Saved { get; set; } = Microsoft.Office.Core.MsoTriState.msoTrue;
-
-        public void Save()
-        {
-            Saved = Microsoft.Office.Core.MsoTriState.msoTrue;
-        }
     }
 
     public class _Application

@@ -985,9 +985,11 @@ namespace renraVo
         {
             try
             {
-                System.Printing.LocalPrintServer ps = new System.Printing.LocalPrintServer();
-                System.Printing.PrintQueue pq = new System.Printing.PrintQueue(ps, printername);
-                return true;
+                using (System.Printing.LocalPrintServer ps = new System.Printing.LocalPrintServer())
+                using (System.Printing.PrintQueue pq = new System.Printing.PrintQueue(ps, printername))
+                {
+                    return true;
+                }
             }
             catch (System.Exception e)
             {
@@ -1544,7 +1546,8 @@ namespace renraVo
                 //Programm starten
                 if (printCom.Start())
                 {
-                    //Auf beenden warten
+                    //Ausgabe lesen und auf beenden warten
+                    printCom.StandardOutput.ReadToEnd();
                     printCom.WaitForExit();
 
                     object result = printCom.ExitCode;

@@ -267,9 +267,9 @@ namespace renraVo
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
@@ -288,10 +288,9 @@ namespace renraVo
 
         private void InternalDispose()
         {
-            IContainer iContainer = this.components;
-            if (iContainer != null)
+            if (this.components != null)
             {
-                iContainer.Dispose();
+                this.components.Dispose();
             }
         }
         

@@ -701,7 +701,7 @@ namespace renraVo
             {
                 if (props == null) return false;
                 if (props["evtaLorDocId"] == null) return false;
-                string bla = (string)props["evtaLorDocId"].Value;
+                string docId = (string)props["evtaLorDocId"].Value;
                 return true;
             }
             catch (System.Exception) {
@@ -1563,14 +1563,14 @@ namespace renraVo
         string getUtf8String(string unicodeString)
         {
             //Create two different encodings.
-            System.Text.Encoding ascii = System.Text.Encoding.UTF8;
+            System.Text.Encoding utf8 = System.Text.Encoding.UTF8;
             System.Text.Encoding unicode = System.Text.Encoding.Unicode;
             // Convert the string into a byte	array.
             byte[] unicodeBytes = unicode.GetBytes(unicodeString);
             // Perform the conversion from one encoding to the other.
-            byte[] asciiBytes = System.Text.Encoding.Convert(unicode, ascii, unicodeBytes);
+            byte[] utf8Bytes = System.Text.Encoding.Convert(unicode, utf8, unicodeBytes);
 
-            return System.Text.Encoding.Default.GetString(asciiBytes);
+            return System.Text.Encoding.Default.GetString(utf8Bytes);
         }
 
         private void adxOutlookSaveAttachment_Click(object sender)

@@ -991,7 +991,7 @@ namespace renraVo
                     return true;
                 }
             }
-            catch (System.Exception e)
+            catch (System.Exception)
             {
                 return false;
             }
@@ -1550,7 +1550,6 @@ namespace renraVo
                     printCom.StandardOutput.ReadToEnd();
                     printCom.WaitForExit();
 
-                    object result = printCom.ExitCode;
                     printCom.Close();
                 }
                 else

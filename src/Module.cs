@@ -1,7 +1,6 @@
 using System.Runtime.InteropServices;
 using Microsoft.Office.Interop.Outlook;
 using System.Security.Cryptography;
-using System.Runtime.CompilerServices;
 
 /// <summary>
 /// Each printtolib.dll import resolves against whatever copy is already loaded in the process, so
@@ -10,8 +9,6 @@ using System.Runtime.CompilerServices;
 /// </summary>
 internal class Module {
 
-	[FixedAddressValueType]
-	internal static int pinnedValue;
 	/// <summary>
 	/// Returns the module handle as int, so a zero result means the load failed; read
 	/// Marshal.GetLastWin32Error for the reason.
